@@ -82,6 +82,7 @@ public class MenuTests : SceneTest
     public void IdsLoadOnlyOnceARun()
     {
         EngineHost.Load("MainMenu");
+        string loaded = AdInitializer.ANDROID_PACKAGE;
         AdInitializer.ANDROID_PACKAGE = "changed";
         try
         {
@@ -90,13 +91,14 @@ public class MenuTests : SceneTest
         }
         finally
         {
-            AdInitializer.ANDROID_PACKAGE = "com.example.policestaffduty.bus";
+            AdInitializer.ANDROID_PACKAGE = loaded;
         }
     }
 
     [Fact]
     public void MoreAppsOpensThePageOfEitherBrandAndNothingForAnother()
     {
+        Brand loaded = AdInitializer.ApplicationUploadBrand;
         try
         {
             AdInitializer.ApplicationUploadBrand = Brand.SolviTia;
@@ -107,7 +109,7 @@ public class MenuTests : SceneTest
         }
         finally
         {
-            AdInitializer.ApplicationUploadBrand = Brand.RALSAREL;
+            AdInitializer.ApplicationUploadBrand = loaded;
         }
     }
 
