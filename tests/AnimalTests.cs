@@ -10,6 +10,17 @@ public class AnimalTests : SceneTest
         return EngineHost.Objects.Where(o => o.name == "ZEBRA").ElementAt(index).GetComponent<Animals>();
     }
 
+    /// <summary>Brings the lion within 2 units: the animal runs to the other point, then idles there.</summary>
+    static void AssertRunsFromTheLionToTheOtherPoint(LionController lion, Animals animal)
+    {
+        lion.transform.position = animal.transform.position - new Vector3(0, 0, 2);
+        Frames(1);
+        Assert.True(animal.animation.IsPlaying("Run"));
+        EngineHost.RunSeconds(7);
+        Assert.True(animal.animation.IsPlaying("Idle"));
+        Assert.InRange(Vector3.Distance(animal.transform.position, new Vector3(-15, 0, 5)), 0, 0.5f);
+    }
+
     [Fact]
     public void ADeadAnimalHealsTheLionToAtMostAHundredThenSinksTenUnitsAndIsDestroyed()
     {
@@ -48,18 +59,13 @@ public class AnimalTests : SceneTest
     }
 
     [Fact]
-    public void PreyFleesFromTheLionToAnotherPointAndIdlesThere()
+    public void PreyFleesFromTheLionToAnotherPointAndIdlesThereOutOfView()
     {
         var lion = Play(0);
         var zebra = Zebra(3);
         Assert.True(zebra.animation.IsPlaying("Idle") || zebra.animation.IsPlaying("Eat"));
-        lion.transform.position = zebra.transform.position - new Vector3(0, 0, 2);
-        Frames(1);
-        Assert.True(zebra.isInViewRange);
-        Assert.True(zebra.animation.IsPlaying("Run"));
-        EngineHost.RunSeconds(7);
-        Assert.True(zebra.animation.IsPlaying("Idle"));
-        Assert.InRange(Vector3.Distance(zebra.transform.position, new Vector3(-15, 0, 5)), 0, 0.5f);
+        AssertRunsFromTheLionToTheOtherPoint(lion, zebra);
+        Assert.False(zebra.isInViewRange);
     }
 
     [Fact]
@@ -88,12 +94,7 @@ public class AnimalTests : SceneTest
         cub.Range = 3;
         EngineHost.RunSeconds(2.1f);
         Assert.True(zebra.animation.IsPlaying("Eat"));
-        lion.transform.position = zebra.transform.position - new Vector3(0, 0, 2);
-        Frames(1);
-        Assert.True(zebra.animation.IsPlaying("Run"));
-        EngineHost.RunSeconds(7);
-        Assert.True(zebra.animation.IsPlaying("Idle"));
-        Assert.InRange(Vector3.Distance(zebra.transform.position, new Vector3(-15, 0, 5)), 0, 0.5f);
+        AssertRunsFromTheLionToTheOtherPoint(lion, zebra);
     }
 
     [Fact]
