@@ -99,12 +99,11 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
 
         internal bool Overlaps(BoxCollider other)
         {
-            Vector3 d = transform.position + center - other.transform.position - other.center;
+            Vector3 d = transform.position - other.transform.position;
             Vector3 reach = (size + other.size) / 2;
             return Math.Abs(d.x) < reach.x && Math.Abs(d.y) < reach.y && Math.Abs(d.z) < reach.z;
         }
