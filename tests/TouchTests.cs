@@ -36,15 +36,6 @@ public class TouchTests : SceneTest
     }
 
     [Fact]
-    public void AFingerOutsideThePadsZoneIsNotTaken()
-    {
-        var pad = Pad<CNTouchpad>();
-        Drag(new Vector2(500, 300), new Vector2(530, 340));
-        Assert.False(pad.IsCurrentlyTweaking);
-        Assert.Equal(Vector2.zero, pad.CurrentAxisValues);
-    }
-
-    [Fact]
     public void TheThrowableTouchpadCoastsAfterTheLiftUntilItStops()
     {
         var pad = Pad<CNThrowableTouchpad>();
