@@ -23,7 +23,14 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length > 0) Run(words);
+            try
+            {
+                if (words.Length > 0) Run(words);
+            }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+            {
+                Console.WriteLine("Cannot read the arguments of \"" + line + "\"");
+            }
             console.EndCommand();
         }
     }

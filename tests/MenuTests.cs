@@ -12,11 +12,12 @@ public class MenuTests : SceneTest
     public void TheStartPlaysLevelZeroFromTheMenuAndPassesOverAMistypedCommand()
     {
         Console.SetIn(new System.IO.StringReader(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 0",
-            "Selection NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here",
+            "Selection NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here", "wait",
             "show LevelComplete", "prefs")));
         string printed = Printed(Program.Main);
         Assert.Contains("LoadLevel: GamePlayScene", printed);
         Assert.Contains("There is no active object named Nobody", printed);
+        Assert.Contains("Cannot read the arguments of \"wait\"", printed);
         Assert.Contains("LevelComplete: active", printed);
         Assert.Contains("UnlockedLevels = 1", printed);
     }
