@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -63,7 +64,8 @@ public static class Program
 
     static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
-    /// <summary>Calls a public method of a script on the active object of that name, as a button does.</summary>
+    /// <summary>Calls a public method of a script on the active object of that name or on one of its
+    /// parents, as a button does.</summary>
     static void Tap(string[] words)
     {
         var target = GameObject.Find(words[0]);
@@ -72,7 +74,8 @@ public static class Program
             Console.WriteLine("There is no active object named " + words[0]);
             return;
         }
-        foreach (var script in target.GetComponents<MonoBehaviour>())
+        // A button's onClick may call a script on the button or on one of the objects above it.
+        foreach (var script in Ancestry(target.transform).SelectMany(t => t.gameObject.GetComponents<MonoBehaviour>()))
         {
             MethodInfo method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == words.Length - 2);
             if (method == null) continue;
@@ -88,6 +91,11 @@ public static class Program
             return;
         }
         Console.WriteLine(words[0] + " has no method " + string.Join(" ", words.Skip(1)));
+    }
+
+    static IEnumerable<Transform> Ancestry(Transform transform)
+    {
+        for (; transform != null; transform = transform.parent) yield return transform;
     }
 
     static void Show(string name)

@@ -52,9 +52,9 @@ public static class Scenes
     {
         Make("AdInitializer").AddComponent<AdInitializer>();
         var menu = Make("MainMenu").AddComponent<MainMenuButtons>();
-        menu.RatusButton = Make("RateButton");
+        menu.RatusButton = Make("RateButton", menu.gameObject);
         menu.ads = Make("Ads", null, false);
-        Make("RateUsDialogue");
+        Make("RateUsDialogue", menu.gameObject);
     }
 
     public static void SelectionSeen()
@@ -69,16 +69,17 @@ public static class Scenes
             Make("Number", button);
             Make("Lock", button);
         }
-        selection.PlayButton = Make("Play");
+        selection.PlayButton = Make("Play", selection.gameObject);
         selection.LockText = Make("LockText");
         selection.LevelMissionLabel = Make("MissionLabel").AddComponent<Text>();
         selection.LevelMissionTexts = Missions;
     }
 
     /// <summary>
-    /// Level L starts at (100 L, 0, 0) with its targets 3.6 to 4.5 units ahead, inside the lion's
-    /// attack range and outside their flight range. The cave, where levels 3 and 6 end, lies 10 units
-    /// ahead of level 3's start and 20 ahead of level 6's; the homes of levels 4 and 5 lie 10 ahead.
+    /// Level L starts at (100 L, 0, 0), level 6 at (300, 0, -10), with its targets 3.6 to 4.5 units
+    /// ahead, inside the lion's attack range and outside their flight range. The cave, where levels 3
+    /// and 6 end, lies 10 units ahead of level 3's start and 20 ahead of level 6's; the homes of
+    /// levels 4 and 5 lie 10 ahead. The lion starts running, so the shift button starts grey.
     /// </summary>
     public static void GamePlayScene()
     {
@@ -87,7 +88,7 @@ public static class Scenes
         ui.GameOverPanel = Make("GameOver", null, false);
         ui.DamageIndicator = Make("Damage", null, false);
         ui.ShiftButton = Make("ShiftButton");
-        ui.ShiftButton.AddComponent<Image>();
+        ui.ShiftButton.AddComponent<Image>().color = Color.gray;
         Make("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
 
         var player = Make("DudePlayer");
@@ -122,7 +123,7 @@ public static class Scenes
         for (int level = 0; level < Targets.Length; level++)
         {
             lion.animalsSprites[level] = new Sprite { name = Targets[level] };
-            lion.LionPositionsArr[level] = At(Make("Start" + level), new Vector3(100 * level, 0, level == 6 ? -10 : 0)).transform;
+            lion.LionPositionsArr[level] = At(Make("Start" + level), level == 6 ? new Vector3(300, 0, -10) : new Vector3(100 * level, 0, 0)).transform;
         }
 
         var rateDialog = Make("RateDialog").AddComponent<RatusControlingButtons>();

@@ -45,7 +45,7 @@ public class AnimalTests : SceneTest
     }
 
     [Fact]
-    public void InLevelSixTheLionCarriesTheBodyAndTheFemalesColliderSwitchesOn()
+    public void InLevelSixTheLionCarriesTheBodyIntoTheCaveWhoseColliderItSwitchesOn()
     {
         var lion = Play(6);
         var female = Find<BoxCollider>("FemaleTrigger");
@@ -56,6 +56,10 @@ public class AnimalTests : SceneTest
         Assert.Same(lion.transform, hippo.transform.parent);
         Assert.True(female.enabled);
         Assert.False(hippo.GetComponent<BoxCollider>().enabled);
+        Find("LevelComplete").SetActive(false);
+        Input.PutFinger(new Vector2(100, 190));
+        EngineHost.RunSeconds(4);
+        Assert.True(Find("LevelComplete").activeSelf);
     }
 
     [Fact]

@@ -101,9 +101,10 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void ShiftButtonTogglesWalkingWhiteAndRunningGrey()
+    public void ShiftButtonStartsGreyAndTogglesWalkingWhiteAndRunningGrey()
     {
         var lion = Play(0);
+        Assert.Equal(Color.gray, Find<Image>("ShiftButton").color);
         lion.walikeg();
         Assert.True(lion.player.walking);
         Assert.Equal(Color.white, Find<Image>("ShiftButton").color);

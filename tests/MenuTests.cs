@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,8 +12,8 @@ public class MenuTests : SceneTest
     [Fact]
     public void TheStartPlaysLevelZeroFromTheMenuAndPassesOverAMistypedCommand()
     {
-        Console.SetIn(new System.IO.StringReader(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 0",
-            "Selection NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here", "wait",
+        Console.SetIn(new StringReader(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 0",
+            "Play NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here", "wait",
             "show LevelComplete", "prefs")));
         string printed = Printed(Program.Main);
         Assert.Contains("LoadLevel: GamePlayScene", printed);
