@@ -20,6 +20,8 @@ public static class Program
         Console.SetOut(console);
         Scenes.Register();
         EngineHost.Load("MainMenu");
+        // The menu's first frame runs before the player can tap anything, as on a device.
+        EngineHost.Frame();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -34,6 +36,8 @@ public static class Program
             }
             console.EndCommand();
         }
+        // As the engine does when the game quits.
+        PlayerPrefs.Save();
     }
 
     static void Run(string[] words)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,7 +11,7 @@ public class MenuTests : SceneTest
     const string StorePage = "https://play.google.com/store/apps/details?id=com.example.policestaffduty.bus";
 
     [Fact]
-    public void TheStartPlaysLevelZeroFromTheMenuAndPassesOverAMistypedCommand()
+    public void TheStartPlaysLevelZeroFromTheMenuPassesOverAMistypedCommandAndTheNextStartFindsLevelOneOpen()
     {
         Console.SetIn(new StringReader(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 0",
             "Play NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here", "wait",
@@ -21,6 +22,28 @@ public class MenuTests : SceneTest
         Assert.Contains("Cannot read the arguments of \"wait\"", printed);
         Assert.Contains("LevelComplete: active", printed);
         Assert.Contains("UnlockedLevels = 1", printed);
+        string next = Started("MainMenu PlayButtonClick", "Selection LevelDidSelected 2", "Play NextButtonPressed",
+            "Selection LevelDidSelected 1", "show Play");
+        Assert.Contains("There is no active object named Play", next);
+        Assert.Contains("Play: active", next);
+    }
+
+    /// <summary>What a new start of the program prints for the typed lines.</summary>
+    static string Started(params string[] lines)
+    {
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        using (var program = Process.Start(start))
+        {
+            program.StandardInput.Write(string.Join("\n", lines));
+            program.StandardInput.Close();
+            string printed = program.StandardOutput.ReadToEnd();
+            program.WaitForExit();
+            return printed;
+        }
     }
 
     [Fact]

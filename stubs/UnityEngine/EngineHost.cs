@@ -217,16 +217,26 @@ namespace UnityEngine
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
+    /// <summary>Kept in memory, and by Save in a file beside the program that the first use reads back.</summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        static readonly string file = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static readonly Dictionary<string, int> ints = System.IO.File.Exists(file)
+            ? System.IO.File.ReadAllLines(file).Select(line => line.Split(" = ")).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
+            : new Dictionary<string, int>();
 
         /// <summary>What is stored, for a host to show.</summary>
         public static IReadOnlyDictionary<string, int> All { get { return ints; } }
 
         public static int GetInt(string key) { return ints.TryGetValue(key, out int value) ? value : 0; }
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static void DeleteAll() { ints.Clear(); }
+        public static void Save() { System.IO.File.WriteAllLines(file, ints.Select(pref => pref.Key + " = " + pref.Value)); }
+
+        public static void DeleteAll()
+        {
+            ints.Clear();
+            System.IO.File.Delete(file);
+        }
     }
 
     public static class Application
