@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -78,28 +77,25 @@ public static class Program
             Console.WriteLine("There is no active object named " + words[0]);
             return;
         }
-        // A button's onClick may call a script on the button or on one of the objects above it.
-        foreach (var script in Ancestry(target.transform).SelectMany(t => t.gameObject.GetComponents<MonoBehaviour>()))
+        for (Transform owner = target.transform; owner != null; owner = owner.parent)
         {
-            MethodInfo method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == words.Length - 2);
-            if (method == null) continue;
-            object[] args = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 2], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-            try
+            foreach (var script in owner.gameObject.GetComponents<MonoBehaviour>())
             {
-                method.Invoke(script, args);
+                MethodInfo method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == words.Length - 2);
+                if (method == null) continue;
+                object[] args = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 2], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+                try
+                {
+                    method.Invoke(script, args);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+                }
+                return;
             }
-            catch (TargetInvocationException e)
-            {
-                Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-            }
-            return;
         }
         Console.WriteLine(words[0] + " has no method " + string.Join(" ", words.Skip(1)));
-    }
-
-    static IEnumerable<Transform> Ancestry(Transform transform)
-    {
-        for (; transform != null; transform = transform.parent) yield return transform;
     }
 
     static void Show(string name)

@@ -22,15 +22,7 @@ public class MenuTests : SceneTest
         Assert.Contains("Cannot read the arguments of \"wait\"", printed);
         Assert.Contains("LevelComplete: active", printed);
         Assert.Contains("UnlockedLevels = 1", printed);
-        string next = Started("MainMenu PlayButtonClick", "Selection LevelDidSelected 2", "Play NextButtonPressed",
-            "Selection LevelDidSelected 1", "show Play");
-        Assert.Contains("There is no active object named Play", next);
-        Assert.Contains("Play: active", next);
-    }
-
-    /// <summary>What a new start of the program prints for the typed lines.</summary>
-    static string Started(params string[] lines)
-    {
+        // The second start is a new program, which reads back what the first one saved.
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
         {
             RedirectStandardInput = true,
@@ -38,11 +30,13 @@ public class MenuTests : SceneTest
         };
         using (var program = Process.Start(start))
         {
-            program.StandardInput.Write(string.Join("\n", lines));
+            program.StandardInput.Write(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 2",
+                "Play NextButtonPressed", "Selection LevelDidSelected 1", "show Play"));
             program.StandardInput.Close();
-            string printed = program.StandardOutput.ReadToEnd();
+            string next = program.StandardOutput.ReadToEnd();
             program.WaitForExit();
-            return printed;
+            Assert.Contains("There is no active object named Play", next);
+            Assert.Contains("Play: active", next);
         }
     }
 

@@ -1,6 +1,7 @@
 // Plain stand-in for the Unity engine: the scene and its frame loop, driven by a host or a test.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -220,9 +221,9 @@ namespace UnityEngine
     /// <summary>Kept in memory, and by Save in a file beside the program that the first use reads back.</summary>
     public static class PlayerPrefs
     {
-        static readonly string file = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
-        static readonly Dictionary<string, int> ints = System.IO.File.Exists(file)
-            ? System.IO.File.ReadAllLines(file).Select(line => line.Split(" = ")).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
+        static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static readonly Dictionary<string, int> ints = File.Exists(file)
+            ? File.ReadAllLines(file).Select(line => line.Split(" = ")).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
             : new Dictionary<string, int>();
 
         /// <summary>What is stored, for a host to show.</summary>
@@ -230,12 +231,12 @@ namespace UnityEngine
 
         public static int GetInt(string key) { return ints.TryGetValue(key, out int value) ? value : 0; }
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static void Save() { System.IO.File.WriteAllLines(file, ints.Select(pref => pref.Key + " = " + pref.Value)); }
+        public static void Save() { File.WriteAllLines(file, ints.Select(pref => pref.Key + " = " + pref.Value)); }
 
         public static void DeleteAll()
         {
             ints.Clear();
-            System.IO.File.Delete(file);
+            File.Delete(file);
         }
     }
 
