@@ -20,8 +20,8 @@ public class FemaleTigerRacer2 : MonoBehaviour {
          	Player = GameObject.FindGameObjectWithTag("Player");
 		        // Attaches under the Player's child 5, which must exist.
 		        gameObject.transform.parent=Player.transform.GetChild(5);
-				gameObject.transform.position.Set(0,0,0);
-				gameObject.transform.localScale.Set (0.4f, 0.5f, 0.4f);
+				gameObject.transform.position = new Vector3(0,0,0);
+				gameObject.transform.localScale = new Vector3 (0.4f, 0.5f, 0.4f);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -15,7 +15,7 @@ public class Lev6Script : MonoBehaviour {
 		}
          	Player = GameObject.FindGameObjectWithTag("Player");
 		        gameObject.transform.parent=Player.transform.GetChild(5);
-				gameObject.transform.position.Set(0,0,0);
-				gameObject.transform.localScale.Set (0.4f, 0.5f, 0.4f);
+				gameObject.transform.position = new Vector3(0,0,0);
+				gameObject.transform.localScale = new Vector3 (0.4f, 0.5f, 0.4f);
 	}
 }

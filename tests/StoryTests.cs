@@ -32,6 +32,12 @@ public class StoryTests : SceneTest
             Assert.Equal(level == 5, Exists("FemalRacer2") && Exists("FemalRacer3"));
             if (level == 4) Assert.Same(lion.transform.GetChild(5), Find("KidRacer").transform.parent);
             if (level == 5) Assert.Same(lion.transform.GetChild(5), Find("FemalRacer3").transform.parent);
+            if (level == 4 || level == 5)
+            {
+                var scale = new Vector3(0.4f, 0.5f, 0.4f);
+                Assert.Equal(scale, Find(level == 4 ? "FemaleRacer" : "FemalRacer2").transform.localScale);
+                Assert.Equal(scale, Find(level == 4 ? "KidRacer" : "FemalRacer3").transform.localScale);
+            }
         }
     }
 
