@@ -269,7 +269,7 @@ void OnAttack () {
               else {
                     AnimationState aw = target ["Walk"];
 
-                    float dir = (Vector3.Angle (root.forward, hm) > 191.0f) ? -1.0f : 1.0f;
+                    float dir = (Vector3.Angle (root.forward, hm) > 91.0f) ? -1.0f : 1.0f;
                     target ["Run"].speed = dir;
                     aw.speed = dir;
 

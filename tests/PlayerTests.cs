@@ -25,6 +25,9 @@ public class PlayerTests : SceneTest
         lion.walikeg();
         EngineHost.RunSeconds(0.5f);
         Assert.True(clips.IsPlaying("Walk"));
+        Input.PutFinger(new Vector2(100, 10));
+        Frames(2);
+        Assert.Equal(-1, clips["Walk"].speed);
         Input.LiftFinger();
         Frames(3);
         Assert.False(lion.JoyStick.IsMoving);
