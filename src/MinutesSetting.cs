@@ -17,7 +17,7 @@ public class MinutesSetting : MonoBehaviour
 		{
 		Debug.Log("Entered| "+ TimeEntered.text);
 		// Values above 60 are capped and written back, so 75 shows as 60.
-		num = int.Parse (TimeEntered.text);
+		int.TryParse (TimeEntered.text, out num);
 			if (num > 60) {
 				num = 60;
 			}

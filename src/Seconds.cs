@@ -14,7 +14,7 @@ public class Seconds : MonoBehaviour {
     public void ValueEntering()
     {
         Debug.Log("Entered| " + TimeEntered.text);
-        num = int.Parse(TimeEntered.text);
+        int.TryParse(TimeEntered.text, out num);
         // Values above 60 are clamped and written back to the field. For example, 75 becomes 60.
         if (num > 60)
             num = 60;
