@@ -18,7 +18,7 @@ public static class Scenes
     // Each level's target: its name for LionController, the tag it counts by, and how many there are.
     static readonly string[] Targets = { "ZEBRA", "RHINOCEROS", "BEAR", "PIG", "STAG", "ELEPHANT", "HIPPOPOTAMUS", "RABBIT", "BOAR", "SHEEP" };
     static readonly string[] ObjectiveTags = { "zebra", "rhino", "bear", "pig", "stag", "elephant", "hippo", "rabbit", "boar", "sheep" };
-    static readonly int[] Counts = { 4, 3, 2, 1, 1, 1, 1, 1, 2, 2 };
+    static readonly int[] Counts = { 4, 3, 2, 1, 1, 1, 1, 2, 2, 2 };
 
     public static void Register()
     {

@@ -97,7 +97,7 @@ public class LionController : MonoBehaviour {
 			AnimalsArr[i].transform.GetChild(3).gameObject.SetActive(false);
 			}
 			//For setting hide bears In Level 3 & 4 & 5
-			if(AnimalsArr[i].name =="BEAR" && GameConstants.levelNo ==3 ||  AnimalsArr[i].name =="BEAR" && GameConstants.levelNo ==4 || GameConstants.levelNo ==5)
+			if(AnimalsArr[i].name =="BEAR" && GameConstants.levelNo ==3 ||  AnimalsArr[i].name =="BEAR" && GameConstants.levelNo ==4 || AnimalsArr[i].name =="BEAR" && GameConstants.levelNo ==5)
 			{
 				Destroy(AnimalsArr[i]);
 			}
@@ -159,7 +159,7 @@ public class LionController : MonoBehaviour {
 			
 			break;
 			
-		// Levels 3 to 7 never fill ObjectiveAnimalsCount, so it stays 0 and Update shows the bar
+		// Levels 3 to 6 never fill ObjectiveAnimalsCount, so it stays 0 and Update shows the bar
 		// as complete at once.
 		case 3:
 			
@@ -195,6 +195,8 @@ public class LionController : MonoBehaviour {
 		case 7:		
 			
 			ObjText.text ="> Kill All Rabbits";
+			ObjectiveAnimalsArr = GameObject.FindGameObjectsWithTag ("rabbit");
+			ObjectiveAnimalsCount = ObjectiveAnimalsArr.Length;
 			HideAnimalsInMap("RABBIT");
 			TargetAnimal = "RABBIT";
 			
@@ -367,22 +369,22 @@ public class LionController : MonoBehaviour {
 				{
 					index = i;
 					a =EachEneDis;	
-					// Every animal that is closer than all earlier ones in the loop takes damage,
-					// not only the final nearest one.
-					if(LionSelf.animation.IsPlaying("Attack"))
-					{
-						EachAnimalController.AnimalCurrentHealth-=10;
-						if(EachAnimalController.AnimalCurrentHealth<=0)
-						{
-							Debug.Log(EachAnimalController.name);
-						}
-					}
 				}
 			}
 		}
 		if(index!=-1)
 		{
 			AttackedEnemy = EnemiesAnimalsArr[index];
+			// Only the nearest one takes the damage.
+			if(LionSelf.animation.IsPlaying("Attack"))
+			{
+				Animals EachAnimalController = AttackedEnemy.GetComponent<Animals>();
+				EachAnimalController.AnimalCurrentHealth-=10;
+				if(EachAnimalController.AnimalCurrentHealth<=0)
+				{
+					Debug.Log(EachAnimalController.name);
+				}
+			}
 		}
 		else
 		{
@@ -405,9 +407,9 @@ public class LionController : MonoBehaviour {
 		}
 		if (UpdateCheck) {
 			
-			// The shown percentage is 1/(count+1); with 3 left that reads 25%, with 1 left 50%.
-			float tempH = (float)(ObjectiveAnimalsCount + 1);
-			GameCompletionBarPer = 1f / tempH;
+			// The shown percentage is kills over the total, a + 1; with 2 of 4 left that reads 50%.
+			float tempH = (float)(a + 1);
+			GameCompletionBarPer = (tempH - ObjectiveAnimalsCount) / tempH;
 			float per=GameCompletionBarPer*100f;
 			int val=(int)(per);
 			Score.text=val+"%";

@@ -31,8 +31,22 @@ public class LevelTests : SceneTest
         Assert.Equal("25%", Find<Text>("Score").text);
         Assert.Equal(0.25f, Find("CompletionBar").transform.localScale.x);
         Assert.False(Find("LevelComplete").activeSelf);
+        zebras[1].AnimalCurrentHealth = 0;
+        Frames(2);
+        Assert.Equal("50%", Find<Text>("Score").text);
         Kill("ZEBRA");
         Assert.Equal("100%", Find<Text>("Score").text);
+        Assert.True(Find("LevelComplete").activeSelf);
+    }
+
+    [Fact]
+    public void LevelSevenEndsOnlyWhenEveryRabbitIsKilled()
+    {
+        Play(7);
+        Animals("RABBIT")[0].AnimalCurrentHealth = 0;
+        Frames(2);
+        Assert.False(Find("LevelComplete").activeSelf);
+        Kill("RABBIT");
         Assert.True(Find("LevelComplete").activeSelf);
     }
 
@@ -75,13 +89,14 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void BearsLeaveLevelsThreeAndFourAndEveryAnimalLeavesLevelFive()
+    public void BearsLeaveLevelsThreeToFive()
     {
         Play(3);
         Assert.Empty(Animals("BEAR"));
         Assert.NotEmpty(Animals("ZEBRA"));
         Play(5);
-        Assert.DoesNotContain(EngineHost.Objects, o => o.tag == "Animal");
+        Assert.Empty(Animals("BEAR"));
+        Assert.NotEmpty(Animals("ELEPHANT"));
     }
 
     [Fact]
@@ -114,17 +129,16 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void AnAttackCostsVisibleAnimalsInRangeTenHealthASecondWhileItPlays()
+    public void AnAttackCostsTheNearestVisibleAnimalInRangeTenHealthASecondWhileItPlays()
     {
         var lion = Play(0);
         var zebras = Animals("ZEBRA");
-        zebras[0].r.enabled = false;
+        zebras[3].r.enabled = false;
         lion.player.Attack();
         EngineHost.RunSeconds(1);
-        Assert.Equal(20, zebras[0].AnimalCurrentHealth);
-        Assert.All(zebras.Skip(1), z => Assert.Equal(10, z.AnimalCurrentHealth));
+        Assert.Equal(new[] { 20, 20, 10, 20 }, zebras.Select(z => z.AnimalCurrentHealth));
         EngineHost.RunSeconds(1);
-        Assert.All(zebras.Skip(1), z => Assert.Equal(10, z.AnimalCurrentHealth));
+        Assert.Equal(new[] { 20, 20, 10, 20 }, zebras.Select(z => z.AnimalCurrentHealth));
     }
 
     [Fact]

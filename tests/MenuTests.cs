@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,9 +14,10 @@ public class MenuTests : SceneTest
     [Fact]
     public void TheStartPlaysLevelZeroFromTheMenuPassesOverAMistypedCommandAndTheNextStartFindsLevelOneOpen()
     {
+        // Two attacks kill the nearest zebra, and its body is removed 10 s later.
+        string zebras = string.Concat(Enumerable.Repeat("DudePlayer Attack\nwait 1.5\nDudePlayer Attack\nwait 12.5\n", 4));
         Console.SetIn(new StringReader(string.Join("\n", "MainMenu PlayButtonClick", "Selection LevelDidSelected 0",
-            "Play NextButtonPressed", "DudePlayer Attack", "wait 1.5", "DudePlayer Attack", "wait 1.5", "Nobody Here", "wait",
-            "show LevelComplete", "prefs")));
+            "Play NextButtonPressed", zebras + "Nobody Here", "wait", "show LevelComplete", "prefs")));
         string printed = Printed(Program.Main);
         Assert.Contains("LoadLevel: GamePlayScene", printed);
         Assert.Contains("There is no active object named Nobody", printed);
